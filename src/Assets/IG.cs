@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class IG : MonoBehaviour {
+	
+	public Sprite[] Cyferki;
+	
+	public void UStaw()
+	{
+		GetComponent<SpriteRenderer>().sprite = Cyferki[Mapa.IloscGraczy-1];
+	}
+}
