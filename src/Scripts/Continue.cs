@@ -13,7 +13,7 @@ public class Continue : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Menu.Resetuj){
+		if(Menu.Resetuj || PlayerPrefs.GetInt("MapaDoOdczytu") != 1){
 			transform.position = new Vector3(88f, 88f, 88f);
 		}else if(!Menu.MoznaGrac && Menu.HowToPlay == 0){
 			transform.position = new Vector3(-1f, -0.55f, 0f);
