@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 
 public static class Scena {
-	public const float Odcinek = 8f; // game time run after each command: every animation and computer turn ends in it
+	const float Odcinek = 8f; // game time run after each command: every animation and computer turn ends in it
 	static readonly Color[] Kolory = {
 		new Color(1f, 1f, 1f, 1f), new Color(0.3f, 0.3f, 1f, 1f), new Color(1f, 0.3f, 0.3f, 1f),
 		new Color(0.3f, 1f, 0.3f, 1f), new Color(1f, 1f, 0.3f, 1f), new Color(0.3f, 1f, 1f, 1f),
