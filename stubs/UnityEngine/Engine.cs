@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: the values, rendering, animation, input, time and stored settings the scripts use.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
 namespace UnityEngine {
@@ -79,8 +78,8 @@ namespace UnityEngine {
 		public static bool anyKey => mouse || key != KeyCode.None;
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouse;
 		public static bool GetMouseButton(int button) => button == 0 && mouse;
-		public static bool GetKey(KeyCode code) => code != KeyCode.None && key == code;
-		public static bool GetKeyUp(KeyCode code) => code != KeyCode.None && keyUp == code;
+		public static bool GetKey(KeyCode code) => key == code;
+		public static bool GetKeyUp(KeyCode code) => keyUp == code;
 	}
 
 	public static class Time {
