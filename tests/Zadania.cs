@@ -42,15 +42,19 @@ public class Zadania {
 
 	[Fact]
 	public void PoziomTrudnosci_idzie_od_0_do_2_w_kolko_a_komputery_go_biora() {
-		Uruchom(("Poziom Trudnosci", 2));
+		Uruchom(("Poziom Trudnosci", 1));
 		Scena.Wykonaj("click Ustawienia");
+		Scena.Wykonaj("click PoziomTrudnosci");
+		Assert.Equal((2, 2, "poziom 2"), (Menu.PoziomTrudnosci, PlayerPrefs.GetInt("Poziom Trudnosci"), Obrazek("PTC")));
 		Scena.Wykonaj("click PoziomTrudnosci");
 		Assert.Equal((0, 0, "poziom 0"), (Menu.PoziomTrudnosci, PlayerPrefs.GetInt("Poziom Trudnosci"), Obrazek("PTC")));
-		Scena.Wykonaj("click PoziomTrudnosci");
-		Assert.Equal((1, 1, "poziom 1"), (Menu.PoziomTrudnosci, PlayerPrefs.GetInt("Poziom Trudnosci"), Obrazek("PTC")));
+		Zaladuj();
+		Assert.Equal(0, Menu.PoziomTrudnosci);
+		Scena.Wykonaj("click Ustawienia");
+		Assert.Equal("poziom 0", Obrazek("PTC"));
 		Scena.Wykonaj("click Ustawienia");
 		Scena.Wykonaj("click Start");
-		Assert.All(Enumerable.Range(2, 3), n => Assert.Equal(1, Gracz(n).ai));
+		Assert.All(Enumerable.Range(2, 3), n => Assert.Equal(0, Gracz(n).ai));
 	}
 
 	[Fact]

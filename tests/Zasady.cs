@@ -27,8 +27,9 @@ public class Zasady {
 	public void Ruch_jest_odrzucony_gdy_inna_kostka_sie_obraca() {
 		Zapisana(1, 2, "0w", "00:2b");
 		Klik("00");
-		K("30").Zmien(2);
-		Assert.Equal((0, 0), (K("30").kolor, K("30").oczka));
+		Mapa.Tura = 1; Mapa.KolejnaTura = true; // as a quick start leaves them while its dice still turn
+		Klik("30");
+		Assert.Equal((0, 0, 1), (K("30").kolor, K("30").oczka, Mapa.Tura));
 	}
 
 	[Theory]

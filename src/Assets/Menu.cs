@@ -36,7 +36,7 @@ public class Menu : MonoBehaviour {
 		PokazSiatke = PlayerPrefs.GetInt("Pokaz Siatke");
 		PoziomTrudnosci = PlayerPrefs.GetInt("Poziom Trudnosci");
 		
-		if(PoziomTrudnosci == 0)
+		if(!PlayerPrefs.HasKey("Poziom Trudnosci"))
 		{
 			PoziomTrudnosci = 2;
 		}

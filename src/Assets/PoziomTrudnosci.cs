@@ -6,7 +6,7 @@ public class PoziomTrudnosci : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Menu.PoziomTrudnosci = PlayerPrefs.GetInt("Poziom Trudnosci");
-		if(Menu.PoziomTrudnosci ==0)
+		if(!PlayerPrefs.HasKey("Poziom Trudnosci"))
 		{Menu.PoziomTrudnosci = 1;}
 		C.GetComponent<PTC>().UStaw();
 	}

@@ -118,7 +118,7 @@ public class Kostka : MonoBehaviour {
 			animation.Play("Zmiana");	
 	}
 	
-	public void Zmien(int Kolor){
+	public bool Zmien(int Kolor){
 		bool Mozna = true;
 		
 		for(int i = 0; i< Mapa.Szerokosc; i++){
@@ -182,6 +182,7 @@ public class Kostka : MonoBehaviour {
 		
 		Menu.Przegrales = Przegral;
 		Menu.Wygrales = Wygral;
+		return Mozna;
 	}
 	
 	void OnMouseDown(){

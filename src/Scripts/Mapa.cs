@@ -173,9 +173,9 @@ public class Mapa : MonoBehaviour {
 	}
 	
 	public static void ZglosKlikniecie(GameObject KliknietaKostka){
-		KliknietaKostka.GetComponent<Kostka>().Zmien(Tura);
+		bool Zmieniona = KliknietaKostka.GetComponent<Kostka>().Zmien(Tura);
 
-		if(Tura  == 1){
+		if(Tura  == 1 && Zmieniona){
 			
 			KolejnaTura = false;
 			Tura++;

@@ -63,6 +63,7 @@ namespace UnityEngine {
 			: new Dictionary<string, int>();
 
 		public static int GetInt(string key) => Values.GetValueOrDefault(key);
+		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static void SetInt(string key, int value) => Values[key] = value;
 		public static void DeleteAll() => Values.Clear();
 		public static void Save() => System.IO.File.WriteAllLines(File, Values.Select(p => p.Key + "\t" + p.Value));
