@@ -56,7 +56,7 @@ public class Kostka : MonoBehaviour {
 	}
 	
 	void Ustawkolor(){
-		GetComponent<SpriteRenderer> ().sprite = (Sprite)Gra.Obrazki [oczka];
+		GetComponent<SpriteRenderer> ().sprite = Gra.Obrazki [oczka];
 		Color nowykolor = new Color(1f, 1f, 1f, 1f); //kolor Biały
 		
 		switch(kolor){

@@ -26,7 +26,7 @@ public class Mapa : MonoBehaviour {
 			for(int j = 0; j<Wysokosc; j++){
 				kostkaGO[i,j] = GameObject.Find(i.ToString()+""+j);
 				kostka[i,j] = kostkaGO[i,j].GetComponent<Kostka>();
-				kostka[i,j].GetComponent<Kostka>().Zeruj();
+				kostka[i,j].Zeruj();
 			}
 		}
 		
@@ -48,8 +48,8 @@ public class Mapa : MonoBehaviour {
 			
 			for(int i = 0; i<Szerokosc; i++){
 				for(int j = 0; j<Wysokosc; j++){
-					PlayerPrefs.SetInt("k"+i+""+j, kostka[i,j].GetComponent<Kostka>().kolor);
-					PlayerPrefs.SetInt("o"+i+""+j, kostka[i,j].GetComponent<Kostka>().oczka);
+					PlayerPrefs.SetInt("k"+i+""+j, kostka[i,j].kolor);
+					PlayerPrefs.SetInt("o"+i+""+j, kostka[i,j].oczka);
 				}
 			}
 			
@@ -94,7 +94,7 @@ public class Mapa : MonoBehaviour {
 				for(int j = 0; j<Wysokosc; j++){
 					kostkaGO[i,j] = GameObject.Find(i.ToString()+""+j);
 					kostka[i,j] = kostkaGO[i,j].GetComponent<Kostka>();
-					kostka[i,j].GetComponent<Kostka>().Ustaw();
+					kostka[i,j].Ustaw();
 				}
 			}
 			for(int i = 1; i < Wysokosc; i++){
@@ -118,7 +118,7 @@ public class Mapa : MonoBehaviour {
 				for(int j = 0; j<Wysokosc; j++){
 					kostkaGO[i,j] = GameObject.Find(i.ToString()+""+j);
 					kostka[i,j] = kostkaGO[i,j].GetComponent<Kostka>();
-					kostka[i,j].GetComponent<Kostka>().Zeruj();
+					kostka[i,j].Zeruj();
 				}
 			}
 			for(int i = 1; i < Wysokosc; i++){
