@@ -64,8 +64,8 @@ public class Gracz : MonoBehaviour {
 	public void analiza(){
 		
 		
-		int Szerokosc = 6;
-		int Wysokosc = 9;
+		int Szerokosc = Mapa.Szerokosc;
+		int Wysokosc = Mapa.Wysokosc;
 		
 		for(int i=0; i<Szerokosc; i++){
 			for(int j=0; j<Wysokosc; j++){
