@@ -4,7 +4,7 @@ public class IG : MonoBehaviour {
 	
 	public Sprite[] Cyferki;
 	
-	public void UStaw()
+	public void Ustaw()
 	{
 		GetComponent<SpriteRenderer>().sprite = Cyferki[Mapa.IloscGraczy-1];
 	}

@@ -10,7 +10,7 @@ public class IloscGraczy : MonoBehaviour {
 		{
 			Mapa.IloscGraczy = 4;
 		}
-		C.GetComponent<IG>().UStaw();
+		C.GetComponent<IG>().Ustaw();
 	}
 	
 	void OnMouseDown()
@@ -22,7 +22,7 @@ public class IloscGraczy : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetInt("Ilosc Graczy",Mapa.IloscGraczy);
-		C.GetComponent<IG>().UStaw();
+		C.GetComponent<IG>().Ustaw();
 		
 	}
 }

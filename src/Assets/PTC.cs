@@ -4,7 +4,7 @@ public class PTC : MonoBehaviour {
 	
 	public Sprite[] Cyferki;
 	
-	public void UStaw()
+	public void Ustaw()
 	{
 		GetComponent<SpriteRenderer>().sprite = Cyferki[Menu.PoziomTrudnosci];
 	}

@@ -8,7 +8,7 @@ public class PoziomTrudnosci : MonoBehaviour {
 		Menu.PoziomTrudnosci = PlayerPrefs.GetInt("Poziom Trudnosci");
 		if(!PlayerPrefs.HasKey("Poziom Trudnosci"))
 		{Menu.PoziomTrudnosci = 1;}
-		C.GetComponent<PTC>().UStaw();
+		C.GetComponent<PTC>().Ustaw();
 	}
 	
 	void OnMouseDown()
@@ -20,7 +20,7 @@ public class PoziomTrudnosci : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetInt("Poziom Trudnosci",Menu.PoziomTrudnosci);
-		C.GetComponent<PTC>().UStaw();
+		C.GetComponent<PTC>().Ustaw();
 		
 	}
 }
