@@ -13,7 +13,6 @@ public class Ustawienia : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Klikniety = false;
-		Klikniety = false;
 		PokazSiatke.SetActive(false);
 		PoziomTrudnosci.SetActive(false);
 		SzybkiStart.SetActive(false);

@@ -43,19 +43,11 @@ public class Gra : MonoBehaviour {
 	}
 	
 	float X(float Procenty){
-		float wynik;
-		
-		wynik = (Screen.width*Procenty)/100;
-		
-		return wynik;
+		return (Screen.width*Procenty)/100;
 	}
 	
 	float Y(float Procenty){
-		float wynik;
-		
-		wynik = (Screen.height*Procenty)/100;
-		
-		return wynik;
+		return (Screen.height*Procenty)/100;
 		
 	}
 	
